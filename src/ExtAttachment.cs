@@ -11,7 +11,7 @@ namespace ExtendControl2
     /// source-record keys; a client script reads them when Page.ShowAttachmentWindow runs.
     /// </summary>
     [DefaultProperty("Z_FileType")]
-    [ToolboxData("<{0}:ExtFile runat=server></{0}:ExtFile>")]
+    [ToolboxData("<{0}:ExtAttachment runat=server></{0}:ExtAttachment>")]
     public class ExtAttachment : WebControl
     {
         /// <summary>
@@ -180,9 +180,7 @@ namespace ExtendControl2
             output.AddAttribute("SourceTableName", Z_SourceTableName);
             output.AddAttribute("SourceRecNo", Z_SourceRecNo);
             output.AddAttribute("SourceImageID", Z_SourceImageID);
-            // The handler goes in a "click" attribute, not "onclick", so the browser does not run
-            // it by itself; a client script must read it.
-            output.AddAttribute("click", "Page.ShowAttachmentWindow(this)");
+            output.AddAttribute("onclick", "Page.ShowAttachmentWindow(this)");
             // Concatenating with an empty string turns the enum into its member name.
             output.AddAttribute("FileType", Z_FileType + "");
 

@@ -114,9 +114,7 @@ namespace ExtendControl2
             get
             {
                 string s = (string)ViewState["decimalDigits"];
-                // Defaults to "0". So the "precision:2" branch is taken only when the value has
-                // been set to an empty string.
-                return ((s == null) ? "0" : s);
+                return ((s == null) ? "" : s);
             }
             set
             {

@@ -166,11 +166,11 @@ namespace ExtendControl2
                     {
                         // Both messages show the same tip. The trailing comma is left inside
                         // data-options.
-                        output.AddAttribute("data-options", "missingMessage:\"" + Z_RequiredTip + "\",invalidMessage:\"" + Z_RequiredTip + "\",");
+                        output.AddAttribute("data-options", "required:true,missingMessage:\"" + Z_RequiredTip + "\",invalidMessage:\"" + Z_RequiredTip + "\",");
                     }
                     else
                     {
-                        output.AddAttribute("data-options", "missingMessage:\"不可为空\",invalidMessage:\"不可为空\",");
+                        output.AddAttribute("data-options", "required:true,missingMessage:\"不可为空\",invalidMessage:\"不可为空\",");
                     }
                     
                 }
