@@ -137,6 +137,11 @@ namespace ExtendControl2
                 // page script find disabled selects.
                 output.AddAttribute("Z_disabled", Z_disabled.ToString());
             }
+            if (Z_Required)
+            {
+                optionparam += ",required:true,missingMessage:\"" + (Z_RequiredTip.Length > 0 ? Z_RequiredTip : "不可为空") + "\"";
+                output.AddAttribute("isRequired", "true");
+            }
             optionparam += ",width:150,height:" + txbHeight + ",onChange:function(newValue, oldValue){ if(typeof(Page)!='undefined'){ if(Page.FormulaBack){ Page.FormulaBack('" + Z_FieldID + "',newValue, oldValue); } if(Page.Formula){ Page.Formula('" + Z_FieldID + "',newValue, oldValue);} } }";
             output.AddAttribute("data-options", optionparam);
             AddAttributesToRender(output);

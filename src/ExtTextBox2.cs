@@ -260,13 +260,13 @@ namespace ExtendControl2
                             }
                             else
                             {
-                                // The memo type is a multiline textbox 50 high. The height written
-                                // later in optionParam comes after this one and may override it.
+                                // The memo type is a multiline textbox 50 high; the height is written
+                                // with the width below.
                                 if (Z_FieldType.ToString() == "备注")
                                 {
                                     output.AddAttribute("plugin", "textbox");
                                     clz = "easyui-textbox";
-                                    optionParam += "multiline:true,height:50,";
+                                    optionParam += "multiline:true,";
                                     if (Z_readOnly || Z_disabled)
                                     {
                                         clz += " txbreadonly";
@@ -286,7 +286,7 @@ namespace ExtendControl2
                             }
                         }
                     }
-                    optionParam += "width:150,height:" + txbHeight + ",onChange:function(newValue, oldValue){ if(typeof(Page)!='undefined'){ if(Page.FormulaBack){ Page.FormulaBack('" + Z_FieldID + "',newValue, oldValue); } if(Page.Formula){ Page.Formula('" + Z_FieldID + "',newValue, oldValue);} } },";
+                    optionParam += "width:150,height:" + (Z_FieldType.ToString() == "备注" ? "50" : txbHeight) + ",onChange:function(newValue, oldValue){ if(typeof(Page)!='undefined'){ if(Page.FormulaBack){ Page.FormulaBack('" + Z_FieldID + "',newValue, oldValue); } if(Page.Formula){ Page.Formula('" + Z_FieldID + "',newValue, oldValue);} } },";
                     if (Z_Required)
                     {
                         optionParam += "required:true,";

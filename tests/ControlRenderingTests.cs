@@ -51,7 +51,7 @@ namespace ExtendControl2.Tests
         [InlineData(FieldType2.数值, "4", "numberbox", "data-options=\"precision:4,width:150")]
         [InlineData(FieldType2.日期, null, "datebox", "data-options=\"width:150")]
         [InlineData(FieldType2.时间, null, "datetimebox", "data-options=\"width:150")]
-        [InlineData(FieldType2.备注, null, "textbox", "data-options=\"multiline:true,height:50,width:150")]
+        [InlineData(FieldType2.备注, null, "textbox", "data-options=\"multiline:true,width:150,height:50,onChange")]
         [InlineData(FieldType2.字符, null, "textbox", "data-options=\"width:150")]
         public void TextBoxPluginFollowsFieldType(FieldType2 type, string decimalDigits, string plugin, string options)
         {
@@ -198,6 +198,11 @@ namespace ExtendControl2.Tests
 
             Assert.StartsWith("<select FieldID=\"color\" name=\"color\" class=\"easyui-combobox\" plugin=\"combobox\" data-options=\"editable:false,panelHeight:100,width:150,height:20,onChange:", html);
             Assert.EndsWith("\"><option>红</option><option>绿</option><option>蓝</option></select>", html);
+
+            s.Z_Required = true;
+            Assert.Contains("isRequired=\"true\" data-options=\"editable:false,panelHeight:100,required:true,missingMessage:&quot;不可为空&quot;,width:150", Render(s));
+            s.Z_RequiredTip = "请选择颜色";
+            Assert.Contains("required:true,missingMessage:&quot;请选择颜色&quot;,width:150", Render(s));
         }
 
         [Fact]
