@@ -1,8 +1,3 @@
-using System;
-using System.Web;
-using System.Web.UI;
-using System.Web.UI.WebControls;
-
 namespace ExtendControl2
 {
     using System;
@@ -199,7 +194,7 @@ namespace ExtendControl2
             output.AddAttribute("SourceFormID", Z_SourceFormID);
             output.AddAttribute("SourceTableName", Z_SourceTableName);
             output.AddAttribute("SourceRecNo", Z_SourceRecNo);
-            output.AddAttribute("FileType", Z_FileType.ToString());
+            output.AddAttribute("FileType", Z_FileType);
             output.AddAttribute("FileSize", Z_FileSize.ToString());
 
             AddAttributesToRender(output);

@@ -180,9 +180,9 @@ namespace ExtendControl2
                    }
                    // The "空" member means no type, so the FieldType2 attribute is left off
                    // entirely.
-                   if (((FieldType2)Z_FieldType).ToString() != "空")
+                   if (Z_FieldType.ToString() != "空")
                    {
-                       output.AddAttribute("FieldType2", ((FieldType2)Z_FieldType).ToString());
+                       output.AddAttribute("FieldType2", Z_FieldType.ToString());
                    }
                    if (Z_Required == true)
                    {

@@ -221,7 +221,7 @@ namespace ExtendControl2
                                 // The value is placed into the option script as written, so it has
                                 // to be a JavaScript number literal, for example "3" giving
                                 // precision:3.
-                                optionParam = optionParam + "precision:" + Z_decimalDigits.ToString() + ",";
+                                optionParam = optionParam + "precision:" + Z_decimalDigits + ",";
                             }
                             else
                             {
